@@ -1,0 +1,9 @@
+namespace SOLRIFEN.NavHelpers
+{
+    public class DynamicsNavEntityTypeConfiguration
+    {
+        public DynamicsNavEntityTypeConfiguration()
+        {
+        }
+    }
+}
