@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Globalization;
@@ -11,7 +11,7 @@ namespace SOLRIFEN.NavHelpers
     public sealed class DynamicsNavTableAttribute : TableAttribute
     {
         private string _dynamicsNavTableName = string.Empty;
-        private static Dictionary<string, string> _usersChosenCompany = new Dictionary<string, string>();
+        private static ConcurrentDictionary<string, string> _usersChosenCompany = new ConcurrentDictionary<string, string>();
 
         public DynamicsNavTableAttribute( string dynamicsNavTableName )
             : base( GetCompanyTableName( dynamicsNavTableName ) )
